@@ -82,8 +82,8 @@ public class ListPanel : MonoBehaviour, IList<GameObject> {
     /// </summary>
     private void Revalidate(int startIndex) {
 
-        //Clamp within bounds
-        startIndex = Mathf.Clamp(startIndex, 0, Count-1);
+        //Clamp within bounds; Count means nothing to reposition, as after the last item is removed
+        startIndex = Mathf.Clamp(startIndex, 0, Count);
 
         RectTransform rt;
         float offsetY = 0;

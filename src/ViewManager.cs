@@ -27,8 +27,21 @@ public class ViewManager : MonoBehaviour {
     }
 
     //Configuration
+    /// <summary>
+    /// Hides the view shown so far and shows views[i], the view whose ID is i.
+    /// </summary>
     public void setView(int i) {
+        if (current != null) {
+            current.setVisible(false);
+        }
 
+        current = views[i];
+        current.setVisible(true);
+    }
+
+    // Update is called once per frame: steps the shown view.
+    private void Update() {
+        current.step();
     }
 
 }
