@@ -23,7 +23,7 @@ namespace UnityEngine {
         /// <summary>
         /// Every object made and not destroyed, children included.
         /// </summary>
-        private static readonly List<GameObject> live = new List<GameObject>();
+        internal static readonly List<GameObject> live = new List<GameObject>();
 
         public abstract string name { get; set; }
 
@@ -49,10 +49,6 @@ namespace UnityEngine {
         public static T[] FindObjectsOfType<T>() where T : Object {
             return live.SelectMany(go => go.GetComponents<T>()).ToArray();
         }
-
-        protected static void register(GameObject go) {
-            live.Add(go);
-        }
     }
 
     public class GameObject : Object {
@@ -68,7 +64,7 @@ namespace UnityEngine {
         public GameObject(string name) {
             this.name = name;
             transform = AddComponent<RectTransform>();
-            register(this);
+            live.Add(this);
         }
 
         public T AddComponent<T>() where T : Component, new() {
