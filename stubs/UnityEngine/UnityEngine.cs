@@ -59,11 +59,11 @@ namespace UnityEngine {
         /// <summary>
         /// Every object's transform is a RectTransform, listed first among its components.
         /// </summary>
-        public Transform transform { get; private set; }
+        public Transform transform => (Transform)components[0];
 
         public GameObject(string name) {
             this.name = name;
-            transform = AddComponent<RectTransform>();
+            AddComponent<RectTransform>();
             live.Add(this);
         }
 
@@ -114,7 +114,6 @@ namespace UnityEngine {
             foreach (Component c in components) {
                 go.components.Add(c.copyTo(go));
             }
-            go.transform = go.GetComponent<Transform>();
             foreach (Transform child in transform.children) {
                 child.gameObject.copy().transform.SetParent(go.transform);
             }
