@@ -36,9 +36,9 @@ public class ButtonPanel : MonoBehaviour {
             btns[id++] = b;
         }
 
-        // current starts at 1 so that selecting views[0], whose ID may be 0, differs from it and
-        // runs the switch.
-        current = 1;
+        // current starts at -1, no button, so that selecting views[0] differs from it and runs the
+        // switch.
+        current = -1;
         setView(views[0]);
     }
 
@@ -50,9 +50,11 @@ public class ButtonPanel : MonoBehaviour {
         if (current != id) {
             owner.setView(id);
             
-            // The previous button takes the new button's normal colour before the new one is
-            // tinted.
-            btns[current].setNormalColor(btns[id].colors.normalColor);
+            // The previous button, if any, takes the new button's normal colour before the new one
+            // is tinted.
+            if (current != -1) {
+                btns[current].setNormalColor(btns[id].colors.normalColor);
+            }
             btns[id].setNormalColor(selectedColor);
         
 

@@ -29,6 +29,7 @@ public class ListPanel : MonoBehaviour, IList<GameObject> {
         }
         set {
             contents[index] = value;
+            value.transform.SetParent(transform);
             Revalidate(index);
         }
     }
@@ -73,6 +74,7 @@ public class ListPanel : MonoBehaviour, IList<GameObject> {
 
     public void Insert(int index, GameObject item) {
         contents.Insert(index, item);
+        item.transform.SetParent(transform);
         Revalidate(index-1);
     }
 

@@ -36,6 +36,7 @@ public static class util {
         cb.highlightedColor = target.colors.highlightedColor;
         cb.normalColor = color;
         cb.pressedColor = target.colors.pressedColor;
+        cb.selectedColor = target.colors.selectedColor;
         target.colors = cb;
     }
 
@@ -51,6 +52,7 @@ public static class util {
         cb.highlightedColor = target.colors.highlightedColor;
         cb.normalColor = target.colors.normalColor;
         cb.pressedColor = target.colors.pressedColor;
+        cb.selectedColor = target.colors.selectedColor;
         target.colors = cb;
     }
 
@@ -66,6 +68,7 @@ public static class util {
         cb.highlightedColor = target.colors.highlightedColor;
         cb.normalColor = target.colors.normalColor;
         cb.pressedColor = color;
+        cb.selectedColor = target.colors.selectedColor;
         target.colors = cb;
     }
 }

@@ -34,6 +34,7 @@ public class ListPanelTests {
 
         list[0] = d;
         Assert.Equal(new[] { new Vector3(5, 0), new Vector3(5, -7), new Vector3(5, -39) }, positions());
+        Assert.Equal(new[] { a.transform, b.transform, c.transform, d.transform }, list.gameObject.GetComponentsInChildren<Transform>().Skip(1));
 
         Assert.True(list.Remove(c));
         Assert.False(list.Remove(c));

@@ -8,7 +8,7 @@ public class UtilTests {
         Button button = new GameObject("button").AddComponent<Button>();
         ColorBlock expected = new ColorBlock {
             normalColor = new Color(1, 0, 0), highlightedColor = new Color(0, 1, 0), pressedColor = new Color(0, 0, 1),
-            disabledColor = new Color(0, 0, 0), colorMultiplier = 2, fadeDuration = 0.5f
+            disabledColor = new Color(0, 0, 0), selectedColor = new Color(1, 1, 1), colorMultiplier = 2, fadeDuration = 0.5f
         };
         button.colors = expected;
         Color grey = new Color(0.5f, 0.5f, 0.5f);

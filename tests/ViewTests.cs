@@ -78,6 +78,15 @@ public class ViewTests : IDisposable {
     }
 
     [Fact]
+    public void aSingleViewIsShownAtStart() {
+        foreach (View v in UnityEngine.Object.FindObjectsOfType<View>().Where(v => v.getID() != 0)) {
+            UnityEngine.Object.Destroy(v.gameObject);
+        }
+        manager.gameObject.SendMessage("Start");
+        Assert.True(components[0].GetComponent<Graphic>().enabled);
+    }
+
+    [Fact]
     public void updateStepsOnlyTheShownView() {
         manager.gameObject.SendMessage("Update");
         buttons[1].onClick.Invoke();

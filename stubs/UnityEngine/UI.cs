@@ -25,6 +25,7 @@ namespace UnityEngine.UI {
         public Color highlightedColor;
         public Color pressedColor;
         public Color disabledColor;
+        public Color selectedColor;
         public float colorMultiplier;
         public float fadeDuration;
     }
