@@ -69,9 +69,9 @@ public class Table : MonoBehaviour {
     #region Colors
 
     public void setForeGround(Color c) {
-        for (int a = 0; a < contents.Length; a++) {
-            for (int b = 0; b < contents[a].Length; b++) {
-                setForeGround(c, a, b);
+        for (int col = 0; col < contents.Length; col++) {
+            for (int row = 0; row < contents[col].Length; row++) {
+                setForeGround(c, col, row);
             }
         }
     }
