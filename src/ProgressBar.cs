@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Bar whose fill grows from the right edge in proportion to CurrentValue/MaxValue, with a text
+/// Bar whose fill grows from the left edge in proportion to CurrentValue/MaxValue, with a text
 /// label.
 /// </summary>
 public class ProgressBar : MonoBehaviour {
